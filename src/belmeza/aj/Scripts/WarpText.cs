@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class WarpText : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		if(EvtenoGlobal.WarpDrive){
+			if(!EvtenoGlobal.warpActive && !EvtenoGlobal.gameOver){
+				guiText.text = "Get Ready to Warp";
+			}
+			else{
+				guiText.text = string.Empty;
+			}
+		}
+		else{
+			guiText.text = string.Empty;
+		}
+		
+		guiText.pixelOffset = new Vector2((Screen.width*-0.25f), (Screen.height*0.4f));
+		
+		float fontSize = (Screen.width*0.04f);
+		int fontSizeInteger = (int)fontSize;
+		guiText.fontSize = fontSizeInteger;
+	}
+}

@@ -1,0 +1,262 @@
+using UnityEngine;
+
+public class loadLevels : MonoBehaviour {
+	
+	private GameObject puzzlePieceHit;
+	private Ray ray;
+	public GameObject CameraText;
+	
+	private Vector3 newScale;
+	private Vector3 originalScale;
+	
+	private bool buttonPushed = false;
+	private bool buttonPushedMenu = false;
+	
+	private bool buttonPushedMoreGames = false;
+	
+	// Use this for initialization
+	void Start () {
+		AdmobAd.Instance().LoadInterstitialAd(true);
+	
+		if(CameraText!=null){
+			if(EvtenoGlobal.thirdPerson){
+				CameraText.GetComponent<TextMesh>().text = "Third Person";
+			}
+			else{
+				CameraText.GetComponent<TextMesh>().text = "First Person";
+			}
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		Vector3 screenPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
+		ray = Camera.main.ScreenPointToRay(screenPosition);
+		
+		RaycastHit hit;
+		
+		if (Input.GetMouseButtonDown (0)){
+			
+			//Mouse or single finger touch
+			if(Input.touchCount == 0 || Input.touchCount == 1){
+				if(Physics.Raycast(ray, out hit)){
+					puzzlePieceHit = hit.collider.gameObject;
+					
+					if(puzzlePieceHit.tag == "NormalMode"){
+						
+						originalScale = puzzlePieceHit.transform.localScale;
+						
+						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
+						puzzlePieceHit.transform.localScale = newScale;
+	
+						buttonPushed = true;
+						
+						EvtenoGlobal.playerSpeed = -0.6f;
+						EvtenoGlobal.playerAccel = -0.005f;
+						EvtenoGlobal.HyperMode = false;
+						EvtenoGlobal.WarpDrive = false;
+						
+						EvtenoGlobal.failCounter = EvtenoGlobal.maxFailCount;
+	
+					}
+					else if(puzzlePieceHit.tag == "HyperMode"){
+						
+						originalScale = puzzlePieceHit.transform.localScale;
+						
+						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
+						puzzlePieceHit.transform.localScale = newScale;
+						
+						buttonPushed = true;
+						
+						EvtenoGlobal.playerSpeed = -0.8f;
+						EvtenoGlobal.playerAccel = -0.01f;
+						EvtenoGlobal.HyperMode = true;
+						EvtenoGlobal.WarpDrive = false;
+						
+						EvtenoGlobal.failCounter = EvtenoGlobal.maxFailCount;
+						
+					}
+					else if(puzzlePieceHit.tag == "WarpDrive"){
+						
+						originalScale = puzzlePieceHit.transform.localScale;
+						
+						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
+						puzzlePieceHit.transform.localScale = newScale;
+						
+						buttonPushed = true;
+						
+						EvtenoGlobal.playerSpeed = -0.6f;
+						EvtenoGlobal.playerAccel = -0.75f;
+						EvtenoGlobal.HyperMode = false;
+						EvtenoGlobal.WarpDrive = true;
+						
+						EvtenoGlobal.failCounter = EvtenoGlobal.maxFailCount;
+						
+					}
+					else if(puzzlePieceHit.tag == "Retry"){
+						
+						originalScale = puzzlePieceHit.transform.localScale;
+						
+						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
+						puzzlePieceHit.transform.localScale = newScale;
+						
+						buttonPushed = true;
+						
+						EvtenoGlobal.gameOver = false;
+						EvtenoGlobal.warpActive = false;
+						
+					}
+					
+					else if(puzzlePieceHit.tag == "Menu"){
+					
+						originalScale = puzzlePieceHit.transform.localScale;
+						
+						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
+						puzzlePieceHit.transform.localScale = newScale;
+						
+						buttonPushedMenu = true;
+						
+						EvtenoGlobal.gameOver = false;
+						EvtenoGlobal.gamePaused = false;
+						
+						Time.timeScale = 1f;
+					}
+					
+					else if(puzzlePieceHit.tag == "MoreGames_MainMenu"){
+						
+						originalScale = puzzlePieceHit.transform.localScale;
+						
+						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
+						puzzlePieceHit.transform.localScale = newScale;
+						
+						buttonPushedMoreGames = true;
+						
+						//Analytics
+						Analytics.gua.sendEventHit("More Games", "ButtonClicked", "Main Menu",-1);
+						
+					}
+					else if(puzzlePieceHit.tag == "MoreGames_Pause"){
+						
+						originalScale = puzzlePieceHit.transform.localScale;
+						
+						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
+						puzzlePieceHit.transform.localScale = newScale;
+						
+						buttonPushedMoreGames = true;
+						
+						//Analytics
+						Analytics.gua.sendEventHit("More Games", "ButtonClicked", "Pause", -1);
+						
+					}
+					else if(puzzlePieceHit.tag == "MoreGames_GameOver"){
+						
+						originalScale = puzzlePieceHit.transform.localScale;
+						
+						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
+						puzzlePieceHit.transform.localScale = newScale;
+						
+						buttonPushedMoreGames = true;
+						
+						//Analytics
+						Analytics.gua.sendEventHit("More Games", "ButtonClicked", "Game Over",-1);
+						
+					}
+					else if(puzzlePieceHit.tag == "IAS_MainMenu"){
+						
+						if(IAS.Instance.LoadedAdInfo != null){
+							Application.OpenURL( IAS.Instance.LoadedAdInfo.AdUrl );
+		
+							//Analytics
+							Analytics.gua.sendEventHit("Internal Advertisements", "AdClicked", IAS.Instance.LoadedAdInfo.AdUrl.ToString() + " - Main Menu",-1);
+						}
+						else{
+							Application.OpenURL( EvtenoGlobal.moreGamesURL );
+						}
+						
+					}
+					else if(puzzlePieceHit.tag == "IAS_Pause"){
+						if(IAS.Instance.LoadedAdInfo != null){
+							Application.OpenURL( IAS.Instance.LoadedAdInfo.AdUrl );
+		
+							//Analytics
+							Analytics.gua.sendEventHit("Internal Advertisements", "AdClicked", IAS.Instance.LoadedAdInfo.AdUrl.ToString() + " - Pause",-1);
+						}
+						else{
+							Application.OpenURL( EvtenoGlobal.moreGamesURL );
+						}
+					}
+					else if(puzzlePieceHit.tag == "IAS_GameOver"){
+						if(IAS.Instance.LoadedAdInfo != null){
+							Application.OpenURL( IAS.Instance.LoadedAdInfo.AdUrl );
+		
+							//Analytics
+							Analytics.gua.sendEventHit("Internal Advertisements", "AdClicked", IAS.Instance.LoadedAdInfo.AdUrl.ToString() + " - Game Over",-1);
+						}
+						else{
+							Application.OpenURL( EvtenoGlobal.moreGamesURL );
+						}
+					}
+					
+					if(puzzlePieceHit.tag == "OK"){
+						
+						EvtenoGlobal.removeWarning = true;
+						
+					}
+					
+					if(puzzlePieceHit.tag == "CameraToggle"){
+						
+						EvtenoGlobal.thirdPerson = !EvtenoGlobal.thirdPerson;
+						
+						if(EvtenoGlobal.thirdPerson){
+							CameraText.GetComponent<TextMesh>().text = "Third Person";
+						}
+						else{
+							CameraText.GetComponent<TextMesh>().text = "First Person";
+						}
+						
+					}
+					
+					
+					if(puzzlePieceHit.tag == "Facebook"){
+						Melvidex.Instance.ShareOnFB();
+						Debug.Log ("SHARING");
+					}
+					
+				}
+			}
+		}
+		
+		if(Input.GetMouseButtonUp(0) && buttonPushed == true){
+			if(Physics.Raycast(ray, out hit)){
+				Application.LoadLevel("InGameScene");
+				puzzlePieceHit.transform.localScale = originalScale;
+				buttonPushed = false;
+				
+				if(EvtenoGlobal.failCounter >= EvtenoGlobal.maxFailCount){
+					AdmobAd.Instance().ShowInterstitialAd();
+					EvtenoGlobal.failCounter = 0;
+				}
+			}
+		}
+		
+		if(Input.GetMouseButtonUp(0) && buttonPushedMenu == true){
+			if(Physics.Raycast(ray, out hit)){
+				Application.LoadLevel("MenuScene");
+				puzzlePieceHit.transform.localScale = originalScale;
+				buttonPushedMenu = false;
+			}
+		}
+		
+		if(Input.GetMouseButtonUp(0) && buttonPushedMoreGames == true && Physics.Raycast(ray, out hit)){
+			Application.OpenURL(EvtenoGlobal.moreGamesURL);
+			puzzlePieceHit.transform.localScale = originalScale;
+			buttonPushedMoreGames = false;
+		}
+		
+		else if(Input.GetMouseButtonUp(0) && buttonPushed == true){
+			puzzlePieceHit.transform.localScale = originalScale;
+			buttonPushed = false;
+		}
+	}
+}
