@@ -38,6 +38,7 @@ public PlayerController m_playerController;
 		float zPos = transform.position.z;
 		Color pcolour = renderer.material.color;
 		pcolour.a -= 1f*Time.deltaTime/4f;
+		renderer.material.color = pcolour;
 		zPos += m_playerController.currentSpeed*Time.deltaTime*50f*5f;
 		transform.position = new Vector3(transform.position.x,transform.position.y,zPos);
 		
