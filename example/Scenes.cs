@@ -54,7 +54,7 @@ public static class Scenes {
 
 	// A piece of tube, 38.5 long; an obstacle sits near its wall, so that turning the tube moves it.
 	static TubeController Piece (string name, float z, bool prefab, bool obstacle, float resetPoint) {
-		GameObject piece = new GameObject(name) { tag = "Tube", prefab = prefab };
+		GameObject piece = new GameObject(name) { prefab = prefab };
 		piece.transform.position = new Vector3(0, 0, z);
 		Paint(piece, "tube", Color.blue);
 		TubeController tube = piece.AddComponent<TubeController>();

@@ -43,11 +43,9 @@ public abstract class Game {
 		return seen;
 	}
 
-	protected static T Find<T> (string tag) where T : Component {
-		return GameObject.FindGameObjectWithTag(tag).GetComponent<T>();
+	protected static PlayerController Player {
+		get { return GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerController>(); }
 	}
-
-	protected static PlayerController Player { get { return Find<PlayerController>("Player"); } }
 
 	// The next obstacle to reach the bike.
 	protected static TubeController Obstacle () {
