@@ -30,14 +30,6 @@ namespace UnityEngine {
 			return objects.FindAll(o => !o.prefab);
 		}
 
-		static List<MonoBehaviour> Behaviours () {
-			List<MonoBehaviour> found = new List<MonoBehaviour>();
-			foreach (GameObject o in Live()) {
-				found.AddRange(o.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
-			}
-			return found;
-		}
-
 		// Messages are found by name, private ones too; an exception is printed and the frame goes on.
 		internal static void Send (MonoBehaviour target, string message, params object[] args) {
 			MethodInfo method = target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -54,7 +46,7 @@ namespace UnityEngine {
 
 		// Start comes once, before a behaviour's first Update.
 		static void Each (string message) {
-			foreach (MonoBehaviour b in Behaviours()) {
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>()) {
 				if (b.enabled && !(message == "Start" && b.started)) {
 					b.started |= message == "Start";
 					Send(b, message);
@@ -96,7 +88,6 @@ namespace UnityEngine {
 		}
 
 		static void Remove (GameObject o) {
-			o.destroyed = true;
 			objects.Remove(o);
 			routines.RemoveAll(r => r.owner.gameObject == o);
 			foreach (Component c in o.components) {

@@ -40,7 +40,7 @@ namespace UnityEngine {
 		public bool prefab;
 		public Transform transform;
 		internal List<Component> components = new List<Component>();
-		internal bool kept, destroyed;
+		internal bool kept;
 
 		public GameObject (string name) {
 			this.name = name;
