@@ -53,7 +53,7 @@ public static class Scenes {
 	}
 
 	// A piece of tube, 38.5 long; an obstacle sits near its wall, so that turning the tube moves it.
-	static TubeController Piece (string name, float z, bool prefab, bool obstacle, float resetPoint) {
+	static TubeController Piece (string name, float z, bool prefab, bool obstacle, float resetPoint, GameObject[] prefabs, GameObject pulse) {
 		GameObject piece = new GameObject(name) { prefab = prefab };
 		piece.transform.position = new Vector3(0, 0, z);
 		Paint(piece, "tube", Color.blue);
@@ -61,6 +61,8 @@ public static class Scenes {
 		tube.startedPiece = !obstacle;
 		tube.resetPoint = resetPoint;
 		if (obstacle) {
+			tube.prefabs = prefabs;
+			tube.tubePrefab = pulse;
 			BoxCollider block = piece.AddComponent<BoxCollider>();
 			block.center = new Vector3(0, -1.1f, 0);
 			block.size = new Vector3(0.6f, 0.6f, 2f);
@@ -90,16 +92,12 @@ public static class Scenes {
 		pulse.AddComponent<TubeControllerNew>();
 		GameObject[] prefabs = new GameObject[5];
 		for (int i = 0; i < prefabs.Length; i++) {
-			prefabs[i] = Piece("TubePiece" + i, 0, true, true, 77f).gameObject;
+			prefabs[i] = Piece("TubePiece" + i, 0, true, true, 77f, prefabs, pulse).gameObject;
 		}
-		TubeController[] tubes = { Piece("Tube", 0, false, false, -38.5f), Piece("Tube", 38.5f, false, false, -38.5f),
-			Piece("Tube", 77f, false, false, -38.5f), Piece("TubePiece", 115.5f, false, true, 77f) };
-		foreach (GameObject piece in prefabs) {
-			piece.GetComponent<TubeController>().prefabs = prefabs;
-			piece.GetComponent<TubeController>().tubePrefab = pulse;
-		}
-		tubes[3].prefabs = prefabs;
-		tubes[3].tubePrefab = pulse;
+		TubeController firstTube = Piece("Tube", 0, false, false, -38.5f, null, null);
+		Piece("Tube", 38.5f, false, false, -38.5f, null, null);
+		Piece("Tube", 77f, false, false, -38.5f, null, null);
+		Piece("TubePiece", 115.5f, false, true, 77f, prefabs, pulse);
 		basePipe pipe = Thing("Base Pipe", "Untagged", 0, 0, 0).AddComponent<basePipe>();
 		pipe.rotateLeftAmount = new Vector3(0, 0, 5);
 		pipe.rotateRightAmount = new Vector3(0, 0, -5);
@@ -148,7 +146,7 @@ public static class Scenes {
 		player.m_listOfSongs = gui.GetComponent<listOfSongs>();
 		player.m_FOVChanger = fov;
 		player.m_scorePosition = score;
-		player.m_tubeController = tubes[0];
+		player.m_tubeController = firstTube;
 		player.m_MenuGUI = menu;
 		player.particles = Thing("Particles", "Untagged", 0, -1, -0.5f);
 		player.explosionPrefab = new GameObject("Explosion") { prefab = true };

@@ -17,7 +17,7 @@ namespace UnityEngine {
 		public bool loop;
 		public float volume = 1f;
 
-		public void Play () { Console.WriteLine("Sound: " + clip.name + ", volume " + volume); }
+		public void Play () { PlayOneShot(clip); }
 		public void PlayOneShot (AudioClip clip) { Console.WriteLine("Sound: " + clip.name + ", volume " + volume); }
 	}
 

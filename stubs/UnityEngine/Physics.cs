@@ -28,7 +28,7 @@ namespace UnityEngine {
 	public class Collision { }
 
 	public struct Ray {
-		public Vector3 origin, direction;
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit {
@@ -48,7 +48,7 @@ namespace UnityEngine {
 		// A ray forward from the camera, moved one world unit for every 100 pixels from the screen's centre.
 		public Ray ScreenPointToRay (Vector3 position) {
 			Vector3 offset = new Vector3(position.x - Screen.width / 2f, position.y - Screen.height / 2f, 0) / 100f;
-			return new Ray { origin = transform.position + offset, direction = new Vector3(0, 0, 1) };
+			return new Ray { origin = transform.position + offset };
 		}
 	}
 
