@@ -12,7 +12,7 @@ public class RuleTests : Game {
 
 	[Fact]
 	public void MutedTheCrashMakesNoSoundAndResumingKeepsTheMusicSilent () {
-		Run("start", "click 400 330", "wait 0.1", "click 648 434", "click 744 434", "click 744 434");
+		Assert.DoesNotContain("Paused", Run("start", "click 400 330", "wait 0.1", "click 648 434", "click 744 434", "click 744 434"));
 		Assert.Equal(0f, UnityEngine.Object.FindObjectsOfType<menuGUI>().Single().audio.volume);
 		Crash();
 		Assert.DoesNotContain("Sound: crash", Printed);

@@ -117,6 +117,7 @@ public class menuGUI : MonoBehaviour {
 				Time.timeScale = 1;
 				audio.volume = 0;
 				pauseFinalTexture = pauseTexture;
+				pausedText.transform.position =  new Vector3(mainCamera.transform.position.x, mainCamera.transform.position.y + 0.2f, mainCamera.transform.position.z - 40f);
 				EvtenoGlobal.gamePaused = false;
 			}
 		}
