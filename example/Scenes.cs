@@ -156,7 +156,7 @@ public static class Scenes {
 		player.scoreBoard = board;
 		player.mainCamera = camera;
 
-		Thing("Melvidex", "Untagged", 0, 0, 0).AddComponent<Melvidex>();
+		Thing("Facebook Manager", "Untagged", 0, 0, 0).AddComponent<FacebookManager>();
 		Thing("Load Levels", "Untagged", 0, 0, 0).AddComponent<loadLevels>();
 	}
 }

@@ -1,5 +1,6 @@
-// Stand-in for the Facebook SDK for Unity (FB, FBResult, Facebook.MiniJSON), only what Melvidex calls. There is no
-// Facebook here: Login signs the player in at once, and Feed prints the post and answers as a posted feed would.
+// Stand-in for the Facebook SDK for Unity (FB, FBResult, Facebook.MiniJSON), only what FacebookManager calls.
+// There is no Facebook here: Login signs the player in at once, and Feed prints the post and answers as a
+// posted feed would.
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;

@@ -219,7 +219,7 @@ public class loadLevels : MonoBehaviour {
 					
 					
 					if(puzzlePieceHit.tag == "Facebook"){
-						Melvidex.Instance.ShareOnFB();
+						FacebookManager.Instance.ShareOnFB();
 						Debug.Log ("SHARING");
 					}
 					

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using Facebook;
 using Facebook.MiniJSON;
 
-public class Melvidex : MonoBehaviour {
-	private static Melvidex instance;
-	public static Melvidex Instance {
+public class FacebookManager : MonoBehaviour {
+	private static FacebookManager instance;
+	public static FacebookManager Instance {
 		get {
 			return instance;
 		}
