@@ -17,7 +17,7 @@ public abstract class Game {
 
 	protected Game () {
 		if (fresh == null) {
-			fresh = new[] { typeof(EvtenoGlobal), typeof(Program) }.SelectMany(t => t.Assembly.GetTypes())
+			fresh = new[] { typeof(GameGlobal), typeof(Program) }.SelectMany(t => t.Assembly.GetTypes())
 				.Where(t => !t.Name.Contains('<') && !t.IsGenericTypeDefinition)
 				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));

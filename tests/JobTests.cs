@@ -39,21 +39,21 @@ public class JobTests : Game {
 		Run("start", "press 150 130");
 		Assert.Contains("More Games / ButtonClicked / Main Menu", Printed);
 		Run("release");
-		Assert.Contains("Open URL: " + EvtenoGlobal.moreGamesURL, Printed);
+		Assert.Contains("Open URL: " + GameGlobal.moreGamesURL, Printed);
 		Run("click 400 330", "wait 0.5", "click 744 434", "click 350 265");
 		Assert.Contains("More Games / ButtonClicked / Pause", Printed);
-		Assert.Contains("Open URL: " + EvtenoGlobal.moreGamesURL, Printed);
+		Assert.Contains("Open URL: " + GameGlobal.moreGamesURL, Printed);
 		Run("click 744 434");
 		Crash();
 		Run("click 350 255");
 		Assert.Contains("More Games / ButtonClicked / Game Over", Printed);
-		Assert.Contains("Open URL: " + EvtenoGlobal.moreGamesURL, Printed);
+		Assert.Contains("Open URL: " + GameGlobal.moreGamesURL, Printed);
 	}
 
 	[Fact]
 	public void InternalAdButtonsOpenTheAdOrElseTheMoreGamesPage () {
 		Run("start", "click 650 130");
-		Assert.Contains("Open URL: " + EvtenoGlobal.moreGamesURL, Printed);
+		Assert.Contains("Open URL: " + GameGlobal.moreGamesURL, Printed);
 		Assert.DoesNotContain("Analytics", Printed);
 		IAS.Instance.LoadedAdInfo = new IAS.AdInfo { AdUrl = "http://ads.example/bike" };
 		Run("click 650 130");
@@ -102,7 +102,7 @@ public class JobTests : Game {
 		for (int i = 0; i < 100 && obstacle.transform.position.z > -3f; i++) {
 			Run("wait 0.1");
 		}
-		Assert.False(EvtenoGlobal.gameOver);
+		Assert.False(GameGlobal.gameOver);
 		Assert.Contains("Your score", Crash());
 	}
 
@@ -134,7 +134,7 @@ public class JobTests : Game {
 		Run("start", "click 400 330", "wait 1");
 		Obstacle().transform.rotation = Quaternion.identity;
 		string seen = "";
-		for (int i = 0; i < 100 && !EvtenoGlobal.gameOver; i++) {
+		for (int i = 0; i < 100 && !GameGlobal.gameOver; i++) {
 			seen = Run("wait 0.1");
 		}
 		Assert.Contains("Sound: crash, volume 1", Printed);
@@ -168,10 +168,10 @@ public class JobTests : Game {
 	[Fact]
 	public void RetryShowsAnAdOnlyAfterMaxFailCountRunsAndMenuGoesBack () {
 		Run("start", "click 400 330", "wait 0.1");
-		for (int run = 1; run <= EvtenoGlobal.maxFailCount; run++) {
+		for (int run = 1; run <= GameGlobal.maxFailCount; run++) {
 			Crash();
 			Assert.StartsWith("InGameScene", Run("click 300 275"));
-			Assert.Equal(run == EvtenoGlobal.maxFailCount, Printed.Contains("Interstitial ad shown"));
+			Assert.Equal(run == GameGlobal.maxFailCount, Printed.Contains("Interstitial ad shown"));
 			Assert.InRange(Score(Run("wait 0.1")), 0, 5);
 		}
 		Crash();

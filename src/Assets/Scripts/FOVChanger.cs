@@ -5,7 +5,7 @@ public class FOVChanger : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		if(EvtenoGlobal.thirdPerson) {
+		if(GameGlobal.thirdPerson) {
 			transform.position = new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z - 3f);
 		}
 	}
@@ -13,7 +13,7 @@ public class FOVChanger : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(isCollided == false) {
-			camera.fieldOfView = 60f - 20f * EvtenoGlobal.currentSpeed;
+			camera.fieldOfView = 60f - 20f * GameGlobal.currentSpeed;
 		}
 	}
 }

@@ -57,22 +57,22 @@ public class FacebookManager : MonoBehaviour {
 	
 	void CreateAndPostFB(){
 		string theMode = "Normal Mode";
-		if(EvtenoGlobal.HyperMode){
+		if(GameGlobal.HyperMode){
 			theMode = "Hyper Mode";
 		}
-		if(EvtenoGlobal.WarpDrive){
+		if(GameGlobal.WarpDrive){
 			theMode = "Warp Drive Mode";
 		}
 		FB.Feed(
 			FB.UserId,
 			"https://play.google.com/store/apps/details?id=com.TorvaTo.LiteBike",
 			"LiteBike",
-			"I've scored " + EvtenoGlobal.finalScore + " points in LiteBike playing on " + theMode + "! Think you can beat my score?",
+			"I've scored " + GameGlobal.finalScore + " points in LiteBike playing on " + theMode + "! Think you can beat my score?",
 			"Download LiteBike on your smartphone!",
 			"http://alpha.staging.samplearcade.example/games/38531/LBIcon512.png",
 			string.Empty,
 			"More games from samplearcade.example",
-			EvtenoGlobal.moreGamesURL,
+			GameGlobal.moreGamesURL,
 			string.Empty,
 			null,
 			feedPosted

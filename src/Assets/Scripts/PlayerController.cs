@@ -28,8 +28,8 @@ public class PlayerController : MonoBehaviour {
 	private bool crashBool;
 
 	void  Start (){
-		startingSpeed = EvtenoGlobal.playerSpeed;
-		speedIncrementOffset = EvtenoGlobal.playerAccel;
+		startingSpeed = GameGlobal.playerSpeed;
+		speedIncrementOffset = GameGlobal.playerAccel;
 		Application.targetFrameRate = targetFrameRate;
 		currentSpeed = startingSpeed;
 		m_playerControllerNew = GameObject.FindGameObjectWithTag("PlayerNew").GetComponent<PlayerController>();
@@ -50,17 +50,17 @@ public class PlayerController : MonoBehaviour {
 					rigidbody.WakeUp();
 			}
 			
-		if(EvtenoGlobal.WarpDrive == false) {
+		if(GameGlobal.WarpDrive == false) {
 			currentSpeed += speedIncrementOffset*Time.deltaTime;
 		}
 		else {
 			
-			if(EvtenoGlobal.gameOver == false) {
+			if(GameGlobal.gameOver == false) {
 				timerWarpDrive += Time.deltaTime;
 			}
 			if(timerWarpDrive >= 3f && currentSpeed > -1.8) {
 				currentSpeed += speedIncrementOffset*Time.deltaTime;
-				EvtenoGlobal.warpActive = true;
+				GameGlobal.warpActive = true;
 			}
 			if(currentSpeed < -1.8) {
 				currentSpeed += -0.005f*Time.deltaTime;
@@ -70,7 +70,7 @@ public class PlayerController : MonoBehaviour {
 			
 		}
 		
-		EvtenoGlobal.currentSpeed = currentSpeed;
+		GameGlobal.currentSpeed = currentSpeed;
 		
 		if(showFinalScore){
 			scoreBoard.transform.position = new Vector3(mainCamera.transform.position.x-0.68f,mainCamera.transform.position.y - 0.6f,mainCamera.transform.position.z + 2f);
@@ -97,14 +97,14 @@ public class PlayerController : MonoBehaviour {
 		m_FOVChanger.isCollided = true;
 		m_scorePosition.gameOver = true;
 		Destroy(particles.gameObject);
-		EvtenoGlobal.warpActive=false;
+		GameGlobal.warpActive=false;
 		if(m_MenuGUI.soundOn)audio.PlayOneShot(crash);
 		
 		if(crashBool == false) {
 			crashBool = true;
 			StartCoroutine(showScore());
 			Debug.Log("Crash");
-			EvtenoGlobal.gameOver = true;
+			GameGlobal.gameOver = true;
 		}
 
 	
@@ -131,8 +131,8 @@ public class PlayerController : MonoBehaviour {
 		
 		yield return new WaitForSeconds(1.5f);	
 		showFinalScore = true;
-		EvtenoGlobal.failCounter++;
-		EvtenoGlobal.finalScore = m_scorePosition.finalScore;
+		GameGlobal.failCounter++;
+		GameGlobal.finalScore = m_scorePosition.finalScore;
 		
 
 

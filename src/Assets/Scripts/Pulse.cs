@@ -12,23 +12,23 @@ public PlayerController m_playerController;
 	// Update is called once per frame
 	void Update () {
 	
-		if(EvtenoGlobal.colorStage == 0) {
-			pipeColor = Color.Lerp(Color.blue,Color.cyan,EvtenoGlobal.colorTimer);
+		if(GameGlobal.colorStage == 0) {
+			pipeColor = Color.Lerp(Color.blue,Color.cyan,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 1) {
-			pipeColor = Color.Lerp(Color.cyan,Color.green,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 1) {
+			pipeColor = Color.Lerp(Color.cyan,Color.green,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 2) {
-			pipeColor = Color.Lerp(Color.green,Color.yellow,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 2) {
+			pipeColor = Color.Lerp(Color.green,Color.yellow,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 3) {
-				pipeColor = Color.Lerp(Color.yellow,Color.red,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 3) {
+				pipeColor = Color.Lerp(Color.yellow,Color.red,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 4) {
-				pipeColor = Color.Lerp(Color.red,Color.magenta,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 4) {
+				pipeColor = Color.Lerp(Color.red,Color.magenta,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 5) {
-			pipeColor = Color.Lerp(Color.magenta,Color.blue,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 5) {
+			pipeColor = Color.Lerp(Color.magenta,Color.blue,GameGlobal.colorTimer);
 		}
 		
 		if(m_playerController.stop == true){
@@ -42,7 +42,7 @@ public PlayerController m_playerController;
 		zPos += m_playerController.currentSpeed*Time.deltaTime*50f*5f;
 		transform.position = new Vector3(transform.position.x,transform.position.y,zPos);
 		
-		transform.rotation = EvtenoGlobal.tubeRotation;
+		transform.rotation = GameGlobal.tubeRotation;
 		}
 		
 		pulseTimer += Time.deltaTime;

@@ -10,8 +10,8 @@ public class ScorePosition : MonoBehaviour {
 	void  Start (){
 		score = 0;
 		
-		if(EvtenoGlobal.HyperMode == true){scoreIncrement = 60;}
-		else if(EvtenoGlobal.WarpDrive == true){scoreIncrement = 120;}
+		if(GameGlobal.HyperMode == true){scoreIncrement = 60;}
+		else if(GameGlobal.WarpDrive == true){scoreIncrement = 120;}
 		else{scoreIncrement = 30;}
 	}
 	

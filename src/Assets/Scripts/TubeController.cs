@@ -40,7 +40,7 @@ public class TubeController : MonoBehaviour {
 			transform.Rotate(new Vector3(0,0,randomStart));
 		}
 		
-		if(EvtenoGlobal.WarpDrive){
+		if(GameGlobal.WarpDrive){
 		rotateLeftAmount = new Vector3(0,0,450);
 		rotateRightAmount = new Vector3(0,0,-450);
 			
@@ -56,23 +56,23 @@ public class TubeController : MonoBehaviour {
 	void Update () {
 		renderer.material.SetColor("_Emission", pipeColor);
 		
-		if(EvtenoGlobal.colorStage == 0) {
-			pipeColor = Color.Lerp(Color.blue,Color.cyan,EvtenoGlobal.colorTimer);
+		if(GameGlobal.colorStage == 0) {
+			pipeColor = Color.Lerp(Color.blue,Color.cyan,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 1) {
-			pipeColor = Color.Lerp(Color.cyan,Color.green,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 1) {
+			pipeColor = Color.Lerp(Color.cyan,Color.green,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 2) {
-			pipeColor = Color.Lerp(Color.green,Color.yellow,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 2) {
+			pipeColor = Color.Lerp(Color.green,Color.yellow,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 3) {
-				pipeColor = Color.Lerp(Color.yellow,Color.red,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 3) {
+				pipeColor = Color.Lerp(Color.yellow,Color.red,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 4) {
-				pipeColor = Color.Lerp(Color.red,Color.magenta,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 4) {
+				pipeColor = Color.Lerp(Color.red,Color.magenta,GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 5) {
-			pipeColor = Color.Lerp(Color.magenta,Color.blue,EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 5) {
+			pipeColor = Color.Lerp(Color.magenta,Color.blue,GameGlobal.colorTimer);
 		}
 		if(m_playerController.stop == true){
 			GetComponent<TubeController>().enabled = false;
@@ -159,7 +159,7 @@ public class TubeController : MonoBehaviour {
 			}
 		transform.Rotate(rotateLeftAmount*Time.deltaTime);
 		rotateDummy.transform.Rotate(rotateLeftAmount/9*Time.deltaTime);
-		EvtenoGlobal.tubeRotation = rotateDummy.transform.rotation;
+		GameGlobal.tubeRotation = rotateDummy.transform.rotation;
 		m_playerController.transform.localEulerAngles = new Vector3 (m_playerController.transform.rotation.x,-10,m_playerController.transform.rotation.z);
 		newPos = -10;
 		rightAnim = true;
@@ -174,7 +174,7 @@ public class TubeController : MonoBehaviour {
 			}
 		transform.Rotate(rotateRightAmount*Time.deltaTime);
 		rotateDummy.transform.Rotate(rotateRightAmount/9*Time.deltaTime);
-		EvtenoGlobal.tubeRotation = rotateDummy.transform.rotation;
+		GameGlobal.tubeRotation = rotateDummy.transform.rotation;
 		m_playerController.transform.localEulerAngles = new Vector3 (m_playerController.transform.rotation.x,10,m_playerController.transform.rotation.z);
 		newPos = 10;
 		leftAnim = true;

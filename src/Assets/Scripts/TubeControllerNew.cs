@@ -47,23 +47,23 @@ public class TubeControllerNew : MonoBehaviour {
 		//pipe shader effect stuffs
 		renderer.material.SetColor("_Emission",pipeColor);
 		
-		if(EvtenoGlobal.colorStage == 0){
-			pipeColor = Color.Lerp(Color.blue, Color.cyan, EvtenoGlobal.colorTimer);
+		if(GameGlobal.colorStage == 0){
+			pipeColor = Color.Lerp(Color.blue, Color.cyan, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 1){
-			pipeColor = Color.Lerp(Color.cyan, Color.green, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 1){
+			pipeColor = Color.Lerp(Color.cyan, Color.green, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 2){
-			pipeColor = Color.Lerp(Color.green, Color.yellow, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 2){
+			pipeColor = Color.Lerp(Color.green, Color.yellow, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 3){
-			pipeColor = Color.Lerp(Color.yellow, Color.red, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 3){
+			pipeColor = Color.Lerp(Color.yellow, Color.red, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 4){
-			pipeColor = Color.Lerp(Color.red, Color.magenta, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 4){
+			pipeColor = Color.Lerp(Color.red, Color.magenta, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 5){
-			pipeColor = Color.Lerp(Color.magenta, Color.blue, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 5){
+			pipeColor = Color.Lerp(Color.magenta, Color.blue, GameGlobal.colorTimer);
 		}
 		//end pipe  shader effect stuffs
 		
@@ -90,7 +90,7 @@ public class TubeControllerNew : MonoBehaviour {
 		
 		transform.position = new Vector3(transform.position.x, transform.position.y, newPosZ);
 		
-		transform.rotation = EvtenoGlobal.tubeRotation;
+		transform.rotation = GameGlobal.tubeRotation;
 		
 		
 	}

@@ -13,23 +13,23 @@ public class TubeMainMenu : MonoBehaviour {
 	void Update () {
 		renderer.material.SetColor("_Emission",pipeColor);
 		
-		if(EvtenoGlobal.colorStage == 0){
-			pipeColor = Color.Lerp(Color.blue, Color.cyan, EvtenoGlobal.colorTimer);
+		if(GameGlobal.colorStage == 0){
+			pipeColor = Color.Lerp(Color.blue, Color.cyan, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 1){
-			pipeColor = Color.Lerp(Color.cyan, Color.green, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 1){
+			pipeColor = Color.Lerp(Color.cyan, Color.green, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 2){
-			pipeColor = Color.Lerp(Color.green, Color.yellow, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 2){
+			pipeColor = Color.Lerp(Color.green, Color.yellow, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 3){
-			pipeColor = Color.Lerp(Color.yellow, Color.red, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 3){
+			pipeColor = Color.Lerp(Color.yellow, Color.red, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 4){
-			pipeColor = Color.Lerp(Color.red, Color.magenta, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 4){
+			pipeColor = Color.Lerp(Color.red, Color.magenta, GameGlobal.colorTimer);
 		}
-		else if(EvtenoGlobal.colorStage == 5){
-			pipeColor = Color.Lerp(Color.magenta, Color.blue, EvtenoGlobal.colorTimer);
+		else if(GameGlobal.colorStage == 5){
+			pipeColor = Color.Lerp(Color.magenta, Color.blue, GameGlobal.colorTimer);
 		}
 		
 		

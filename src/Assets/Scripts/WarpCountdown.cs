@@ -15,12 +15,12 @@ public class WarpCountdown : MonoBehaviour {
 			return;
 		}
 		
-		if(!EvtenoGlobal.gameOver){
+		if(!GameGlobal.gameOver){
 			warpTimer -= Time.deltaTime;
 		}
 		
-		if(EvtenoGlobal.WarpDrive){
-			if(!EvtenoGlobal.warpActive && !EvtenoGlobal.gameOver){
+		if(GameGlobal.WarpDrive){
+			if(!GameGlobal.warpActive && !GameGlobal.gameOver){
 				guiText.text = ((int)warpTimer+1).ToString();
 			}
 			else{

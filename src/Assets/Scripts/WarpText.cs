@@ -10,8 +10,8 @@ public class WarpText : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(EvtenoGlobal.WarpDrive){
-			if(!EvtenoGlobal.warpActive && !EvtenoGlobal.gameOver){
+		if(GameGlobal.WarpDrive){
+			if(!GameGlobal.warpActive && !GameGlobal.gameOver){
 				guiText.text = "Get Ready to Warp";
 			}
 			else{

@@ -19,7 +19,7 @@ public class loadLevels : MonoBehaviour {
 		AdmobAd.Instance().LoadInterstitialAd(true);
 	
 		if(CameraText!=null){
-			if(EvtenoGlobal.thirdPerson){
+			if(GameGlobal.thirdPerson){
 				CameraText.GetComponent<TextMesh>().text = "Third Person";
 			}
 			else{
@@ -52,12 +52,12 @@ public class loadLevels : MonoBehaviour {
 	
 						buttonPushed = true;
 						
-						EvtenoGlobal.playerSpeed = -0.6f;
-						EvtenoGlobal.playerAccel = -0.005f;
-						EvtenoGlobal.HyperMode = false;
-						EvtenoGlobal.WarpDrive = false;
+						GameGlobal.playerSpeed = -0.6f;
+						GameGlobal.playerAccel = -0.005f;
+						GameGlobal.HyperMode = false;
+						GameGlobal.WarpDrive = false;
 						
-						EvtenoGlobal.failCounter = EvtenoGlobal.maxFailCount;
+						GameGlobal.failCounter = GameGlobal.maxFailCount;
 	
 					}
 					else if(puzzlePieceHit.tag == "HyperMode"){
@@ -69,12 +69,12 @@ public class loadLevels : MonoBehaviour {
 						
 						buttonPushed = true;
 						
-						EvtenoGlobal.playerSpeed = -0.8f;
-						EvtenoGlobal.playerAccel = -0.01f;
-						EvtenoGlobal.HyperMode = true;
-						EvtenoGlobal.WarpDrive = false;
+						GameGlobal.playerSpeed = -0.8f;
+						GameGlobal.playerAccel = -0.01f;
+						GameGlobal.HyperMode = true;
+						GameGlobal.WarpDrive = false;
 						
-						EvtenoGlobal.failCounter = EvtenoGlobal.maxFailCount;
+						GameGlobal.failCounter = GameGlobal.maxFailCount;
 						
 					}
 					else if(puzzlePieceHit.tag == "WarpDrive"){
@@ -86,12 +86,12 @@ public class loadLevels : MonoBehaviour {
 						
 						buttonPushed = true;
 						
-						EvtenoGlobal.playerSpeed = -0.6f;
-						EvtenoGlobal.playerAccel = -0.75f;
-						EvtenoGlobal.HyperMode = false;
-						EvtenoGlobal.WarpDrive = true;
+						GameGlobal.playerSpeed = -0.6f;
+						GameGlobal.playerAccel = -0.75f;
+						GameGlobal.HyperMode = false;
+						GameGlobal.WarpDrive = true;
 						
-						EvtenoGlobal.failCounter = EvtenoGlobal.maxFailCount;
+						GameGlobal.failCounter = GameGlobal.maxFailCount;
 						
 					}
 					else if(puzzlePieceHit.tag == "Retry"){
@@ -103,8 +103,8 @@ public class loadLevels : MonoBehaviour {
 						
 						buttonPushed = true;
 						
-						EvtenoGlobal.gameOver = false;
-						EvtenoGlobal.warpActive = false;
+						GameGlobal.gameOver = false;
+						GameGlobal.warpActive = false;
 						
 					}
 					
@@ -117,8 +117,8 @@ public class loadLevels : MonoBehaviour {
 						
 						buttonPushedMenu = true;
 						
-						EvtenoGlobal.gameOver = false;
-						EvtenoGlobal.gamePaused = false;
+						GameGlobal.gameOver = false;
+						GameGlobal.gamePaused = false;
 						
 						Time.timeScale = 1f;
 					}
@@ -171,7 +171,7 @@ public class loadLevels : MonoBehaviour {
 							Analytics.gua.sendEventHit("Internal Advertisements", "AdClicked", IAS.Instance.LoadedAdInfo.AdUrl.ToString() + " - Main Menu",-1);
 						}
 						else{
-							Application.OpenURL( EvtenoGlobal.moreGamesURL );
+							Application.OpenURL( GameGlobal.moreGamesURL );
 						}
 						
 					}
@@ -183,7 +183,7 @@ public class loadLevels : MonoBehaviour {
 							Analytics.gua.sendEventHit("Internal Advertisements", "AdClicked", IAS.Instance.LoadedAdInfo.AdUrl.ToString() + " - Pause",-1);
 						}
 						else{
-							Application.OpenURL( EvtenoGlobal.moreGamesURL );
+							Application.OpenURL( GameGlobal.moreGamesURL );
 						}
 					}
 					else if(puzzlePieceHit.tag == "IAS_GameOver"){
@@ -194,21 +194,21 @@ public class loadLevels : MonoBehaviour {
 							Analytics.gua.sendEventHit("Internal Advertisements", "AdClicked", IAS.Instance.LoadedAdInfo.AdUrl.ToString() + " - Game Over",-1);
 						}
 						else{
-							Application.OpenURL( EvtenoGlobal.moreGamesURL );
+							Application.OpenURL( GameGlobal.moreGamesURL );
 						}
 					}
 					
 					if(puzzlePieceHit.tag == "OK"){
 						
-						EvtenoGlobal.removeWarning = true;
+						GameGlobal.removeWarning = true;
 						
 					}
 					
 					if(puzzlePieceHit.tag == "CameraToggle"){
 						
-						EvtenoGlobal.thirdPerson = !EvtenoGlobal.thirdPerson;
+						GameGlobal.thirdPerson = !GameGlobal.thirdPerson;
 						
-						if(EvtenoGlobal.thirdPerson){
+						if(GameGlobal.thirdPerson){
 							CameraText.GetComponent<TextMesh>().text = "Third Person";
 						}
 						else{
@@ -233,9 +233,9 @@ public class loadLevels : MonoBehaviour {
 				puzzlePieceHit.transform.localScale = originalScale;
 				buttonPushed = false;
 				
-				if(EvtenoGlobal.failCounter >= EvtenoGlobal.maxFailCount){
+				if(GameGlobal.failCounter >= GameGlobal.maxFailCount){
 					AdmobAd.Instance().ShowInterstitialAd();
-					EvtenoGlobal.failCounter = 0;
+					GameGlobal.failCounter = 0;
 				}
 			}
 		}
@@ -249,7 +249,7 @@ public class loadLevels : MonoBehaviour {
 		}
 		
 		if(Input.GetMouseButtonUp(0) && buttonPushedMoreGames == true && Physics.Raycast(ray, out hit)){
-			Application.OpenURL(EvtenoGlobal.moreGamesURL);
+			Application.OpenURL(GameGlobal.moreGamesURL);
 			puzzlePieceHit.transform.localScale = originalScale;
 			buttonPushedMoreGames = false;
 		}

@@ -75,7 +75,7 @@ public class menuGUI : MonoBehaviour {
 	}
 	
 	void OnGUI(){
-		if(!EvtenoGlobal.gameOver){
+		if(!GameGlobal.gameOver){
 			if(GUI.Button(leftRect, leftTexture, GUIStyle.none)){
 			
 			}
@@ -85,7 +85,7 @@ public class menuGUI : MonoBehaviour {
 		}
 		
 		if(GUI.Button(finalRect, pauseFinalTexture, GUIStyle.none)){
-			if(!pausePopUp && !EvtenoGlobal.gameOver){
+			if(!pausePopUp && !GameGlobal.gameOver){
 				
 				float fov20 = mainCamera.camera.fieldOfView/1000f;
 				if(fov20 >= 0.08f){
@@ -99,7 +99,7 @@ public class menuGUI : MonoBehaviour {
 				Time.timeScale = 0;
 				audio.volume = 0;
 				pauseFinalTexture = playTexture;
-				EvtenoGlobal.gamePaused = true;
+				GameGlobal.gamePaused = true;
 				
 			}
 			
@@ -109,7 +109,7 @@ public class menuGUI : MonoBehaviour {
 				audio.volume = 1;
 				pauseFinalTexture = pauseTexture;
 				pausedText.transform.position =  new Vector3(mainCamera.transform.position.x, mainCamera.transform.position.y + 0.2f, mainCamera.transform.position.z - 40f);
-				EvtenoGlobal.gamePaused = false;
+				GameGlobal.gamePaused = false;
 			}
 			
 			else{
@@ -118,7 +118,7 @@ public class menuGUI : MonoBehaviour {
 				audio.volume = 0;
 				pauseFinalTexture = pauseTexture;
 				pausedText.transform.position =  new Vector3(mainCamera.transform.position.x, mainCamera.transform.position.y + 0.2f, mainCamera.transform.position.z - 40f);
-				EvtenoGlobal.gamePaused = false;
+				GameGlobal.gamePaused = false;
 			}
 		}
 		//sound popup

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // The state that the scripts share across scenes.
-public static class EvtenoGlobal {
+public static class GameGlobal {
 	public static float playerSpeed = -0.6f;
 	public static float playerAccel = -0.005f;
 	public static bool HyperMode;
