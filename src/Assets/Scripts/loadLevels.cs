@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class loadLevels : MonoBehaviour {
 	
-	private GameObject puzzlePieceHit;
+	private GameObject buttonHit;
 	private Ray ray;
 	public GameObject CameraText;
 	
@@ -41,14 +41,14 @@ public class loadLevels : MonoBehaviour {
 			//Mouse or single finger touch
 			if(Input.touchCount == 0 || Input.touchCount == 1){
 				if(Physics.Raycast(ray, out hit)){
-					puzzlePieceHit = hit.collider.gameObject;
+					buttonHit = hit.collider.gameObject;
 					
-					if(puzzlePieceHit.tag == "NormalMode"){
+					if(buttonHit.tag == "NormalMode"){
 						
-						originalScale = puzzlePieceHit.transform.localScale;
+						originalScale = buttonHit.transform.localScale;
 						
-						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
-						puzzlePieceHit.transform.localScale = newScale;
+						newScale = new Vector3(buttonHit.transform.localScale.x * 1.2f,  buttonHit.transform.localScale.y *  1.2f, buttonHit.transform.localScale.z *  1.2f);
+						buttonHit.transform.localScale = newScale;
 	
 						buttonPushed = true;
 						
@@ -60,12 +60,12 @@ public class loadLevels : MonoBehaviour {
 						GameGlobal.failCounter = GameGlobal.maxFailCount;
 	
 					}
-					else if(puzzlePieceHit.tag == "HyperMode"){
+					else if(buttonHit.tag == "HyperMode"){
 						
-						originalScale = puzzlePieceHit.transform.localScale;
+						originalScale = buttonHit.transform.localScale;
 						
-						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
-						puzzlePieceHit.transform.localScale = newScale;
+						newScale = new Vector3(buttonHit.transform.localScale.x * 1.2f,  buttonHit.transform.localScale.y *  1.2f, buttonHit.transform.localScale.z *  1.2f);
+						buttonHit.transform.localScale = newScale;
 						
 						buttonPushed = true;
 						
@@ -77,12 +77,12 @@ public class loadLevels : MonoBehaviour {
 						GameGlobal.failCounter = GameGlobal.maxFailCount;
 						
 					}
-					else if(puzzlePieceHit.tag == "WarpDrive"){
+					else if(buttonHit.tag == "WarpDrive"){
 						
-						originalScale = puzzlePieceHit.transform.localScale;
+						originalScale = buttonHit.transform.localScale;
 						
-						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
-						puzzlePieceHit.transform.localScale = newScale;
+						newScale = new Vector3(buttonHit.transform.localScale.x * 1.2f,  buttonHit.transform.localScale.y *  1.2f, buttonHit.transform.localScale.z *  1.2f);
+						buttonHit.transform.localScale = newScale;
 						
 						buttonPushed = true;
 						
@@ -94,12 +94,12 @@ public class loadLevels : MonoBehaviour {
 						GameGlobal.failCounter = GameGlobal.maxFailCount;
 						
 					}
-					else if(puzzlePieceHit.tag == "Retry"){
+					else if(buttonHit.tag == "Retry"){
 						
-						originalScale = puzzlePieceHit.transform.localScale;
+						originalScale = buttonHit.transform.localScale;
 						
-						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
-						puzzlePieceHit.transform.localScale = newScale;
+						newScale = new Vector3(buttonHit.transform.localScale.x * 1.2f,  buttonHit.transform.localScale.y *  1.2f, buttonHit.transform.localScale.z *  1.2f);
+						buttonHit.transform.localScale = newScale;
 						
 						buttonPushed = true;
 						
@@ -108,12 +108,12 @@ public class loadLevels : MonoBehaviour {
 						
 					}
 					
-					else if(puzzlePieceHit.tag == "Menu"){
+					else if(buttonHit.tag == "Menu"){
 					
-						originalScale = puzzlePieceHit.transform.localScale;
+						originalScale = buttonHit.transform.localScale;
 						
-						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
-						puzzlePieceHit.transform.localScale = newScale;
+						newScale = new Vector3(buttonHit.transform.localScale.x * 1.2f,  buttonHit.transform.localScale.y *  1.2f, buttonHit.transform.localScale.z *  1.2f);
+						buttonHit.transform.localScale = newScale;
 						
 						buttonPushedMenu = true;
 						
@@ -123,12 +123,12 @@ public class loadLevels : MonoBehaviour {
 						Time.timeScale = 1f;
 					}
 					
-					else if(puzzlePieceHit.tag == "MoreGames_MainMenu"){
+					else if(buttonHit.tag == "MoreGames_MainMenu"){
 						
-						originalScale = puzzlePieceHit.transform.localScale;
+						originalScale = buttonHit.transform.localScale;
 						
-						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
-						puzzlePieceHit.transform.localScale = newScale;
+						newScale = new Vector3(buttonHit.transform.localScale.x * 1.2f,  buttonHit.transform.localScale.y *  1.2f, buttonHit.transform.localScale.z *  1.2f);
+						buttonHit.transform.localScale = newScale;
 						
 						buttonPushedMoreGames = true;
 						
@@ -136,12 +136,12 @@ public class loadLevels : MonoBehaviour {
 						Analytics.gua.sendEventHit("More Games", "ButtonClicked", "Main Menu",-1);
 						
 					}
-					else if(puzzlePieceHit.tag == "MoreGames_Pause"){
+					else if(buttonHit.tag == "MoreGames_Pause"){
 						
-						originalScale = puzzlePieceHit.transform.localScale;
+						originalScale = buttonHit.transform.localScale;
 						
-						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
-						puzzlePieceHit.transform.localScale = newScale;
+						newScale = new Vector3(buttonHit.transform.localScale.x * 1.2f,  buttonHit.transform.localScale.y *  1.2f, buttonHit.transform.localScale.z *  1.2f);
+						buttonHit.transform.localScale = newScale;
 						
 						buttonPushedMoreGames = true;
 						
@@ -149,12 +149,12 @@ public class loadLevels : MonoBehaviour {
 						Analytics.gua.sendEventHit("More Games", "ButtonClicked", "Pause", -1);
 						
 					}
-					else if(puzzlePieceHit.tag == "MoreGames_GameOver"){
+					else if(buttonHit.tag == "MoreGames_GameOver"){
 						
-						originalScale = puzzlePieceHit.transform.localScale;
+						originalScale = buttonHit.transform.localScale;
 						
-						newScale = new Vector3(puzzlePieceHit.transform.localScale.x * 1.2f,  puzzlePieceHit.transform.localScale.y *  1.2f, puzzlePieceHit.transform.localScale.z *  1.2f);
-						puzzlePieceHit.transform.localScale = newScale;
+						newScale = new Vector3(buttonHit.transform.localScale.x * 1.2f,  buttonHit.transform.localScale.y *  1.2f, buttonHit.transform.localScale.z *  1.2f);
+						buttonHit.transform.localScale = newScale;
 						
 						buttonPushedMoreGames = true;
 						
@@ -162,7 +162,7 @@ public class loadLevels : MonoBehaviour {
 						Analytics.gua.sendEventHit("More Games", "ButtonClicked", "Game Over",-1);
 						
 					}
-					else if(puzzlePieceHit.tag == "IAS_MainMenu"){
+					else if(buttonHit.tag == "IAS_MainMenu"){
 						
 						if(IAS.Instance.LoadedAdInfo != null){
 							Application.OpenURL( IAS.Instance.LoadedAdInfo.AdUrl );
@@ -175,7 +175,7 @@ public class loadLevels : MonoBehaviour {
 						}
 						
 					}
-					else if(puzzlePieceHit.tag == "IAS_Pause"){
+					else if(buttonHit.tag == "IAS_Pause"){
 						if(IAS.Instance.LoadedAdInfo != null){
 							Application.OpenURL( IAS.Instance.LoadedAdInfo.AdUrl );
 		
@@ -186,7 +186,7 @@ public class loadLevels : MonoBehaviour {
 							Application.OpenURL( GameGlobal.moreGamesURL );
 						}
 					}
-					else if(puzzlePieceHit.tag == "IAS_GameOver"){
+					else if(buttonHit.tag == "IAS_GameOver"){
 						if(IAS.Instance.LoadedAdInfo != null){
 							Application.OpenURL( IAS.Instance.LoadedAdInfo.AdUrl );
 		
@@ -198,13 +198,13 @@ public class loadLevels : MonoBehaviour {
 						}
 					}
 					
-					if(puzzlePieceHit.tag == "OK"){
+					if(buttonHit.tag == "OK"){
 						
 						GameGlobal.removeWarning = true;
 						
 					}
 					
-					if(puzzlePieceHit.tag == "CameraToggle"){
+					if(buttonHit.tag == "CameraToggle"){
 						
 						GameGlobal.thirdPerson = !GameGlobal.thirdPerson;
 						
@@ -218,7 +218,7 @@ public class loadLevels : MonoBehaviour {
 					}
 					
 					
-					if(puzzlePieceHit.tag == "Facebook"){
+					if(buttonHit.tag == "Facebook"){
 						FacebookManager.Instance.ShareOnFB();
 						Debug.Log ("SHARING");
 					}
@@ -230,7 +230,7 @@ public class loadLevels : MonoBehaviour {
 		if(Input.GetMouseButtonUp(0) && buttonPushed == true){
 			if(Physics.Raycast(ray, out hit)){
 				Application.LoadLevel("InGameScene");
-				puzzlePieceHit.transform.localScale = originalScale;
+				buttonHit.transform.localScale = originalScale;
 				buttonPushed = false;
 				
 				if(GameGlobal.failCounter >= GameGlobal.maxFailCount){
@@ -243,19 +243,19 @@ public class loadLevels : MonoBehaviour {
 		if(Input.GetMouseButtonUp(0) && buttonPushedMenu == true){
 			if(Physics.Raycast(ray, out hit)){
 				Application.LoadLevel("MenuScene");
-				puzzlePieceHit.transform.localScale = originalScale;
+				buttonHit.transform.localScale = originalScale;
 				buttonPushedMenu = false;
 			}
 		}
 		
 		if(Input.GetMouseButtonUp(0) && buttonPushedMoreGames == true && Physics.Raycast(ray, out hit)){
 			Application.OpenURL(GameGlobal.moreGamesURL);
-			puzzlePieceHit.transform.localScale = originalScale;
+			buttonHit.transform.localScale = originalScale;
 			buttonPushedMoreGames = false;
 		}
 		
 		else if(Input.GetMouseButtonUp(0) && buttonPushed == true){
-			puzzlePieceHit.transform.localScale = originalScale;
+			buttonHit.transform.localScale = originalScale;
 			buttonPushed = false;
 		}
 	}
