@@ -117,7 +117,7 @@ public class PlayerController : MonoBehaviour {
 	}
 	
 	void  Explode (){
-	GameObject o  = (GameObject)Instantiate(explosionPrefab, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity);
+	Instantiate(explosionPrefab, transform.position, Quaternion.identity);
 		explosionActive = false;
 	}
 	

@@ -27,8 +27,6 @@ public class ScorePosition : MonoBehaviour {
 		GetComponent<GUIText>().text = finalScore.ToString();
 		
 		GetComponent<GUIText>().pixelOffset = new Vector2((Screen.width*0.28f),(Screen.height*0.5f));
-		float TXTfloat = (Screen.width*0.04f);
-		int TXTint =(int)TXTfloat;
-		GetComponent<GUIText>().fontSize = TXTint;
+		GetComponent<GUIText>().fontSize = (int)(Screen.width*0.04f);
 	}
 }

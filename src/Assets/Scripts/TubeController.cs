@@ -186,7 +186,7 @@ public class TubeController : MonoBehaviour {
 		randomRotation *= 18;
 		float resetPointSaved = resetPos.z;
 		
-		GameObject TubePiece = (GameObject)Instantiate(prefabs[number],new Vector3(resetPos.x,resetPos.y,resetPointSaved + m_playerController.currentSpeed+38.50f),new Quaternion(0, 0,0,0));
+		GameObject TubePiece = Instantiate(prefabs[number],new Vector3(resetPos.x,resetPos.y,resetPointSaved + m_playerController.currentSpeed+38.50f),new Quaternion(0, 0,0,0));
 		TubePiece.transform.Rotate(new Vector3(0,0,randomRotation + transform.rotation.z));
 		TubePiece.name = "TubePiece" + number;
 		TubePiece.GetComponent<TubeController>().enabled = true;
@@ -195,7 +195,7 @@ public class TubeController : MonoBehaviour {
 		newPieceIsPlaced = true;
 		
 		//pulse code
-		GameObject TubePulse = (GameObject)Instantiate(tubePrefab,new Vector3(resetPos.x,resetPos.y,resetPointSaved + m_playerController.currentSpeed+38.50f),new Quaternion(0, 0,0,0));
+		Instantiate(tubePrefab,new Vector3(resetPos.x,resetPos.y,resetPointSaved + m_playerController.currentSpeed+38.50f),new Quaternion(0, 0,0,0));
 		newPieceIsPlaced = true;
 		}
 	}

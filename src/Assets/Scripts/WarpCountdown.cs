@@ -33,9 +33,7 @@ public class WarpCountdown : MonoBehaviour {
 		
 		guiText.pixelOffset = new Vector2((Screen.width*-0.01f), (Screen.height*0.325f));
 		
-		float fontSize = (Screen.width*0.04f);
-		int fontSizeInteger = (int)fontSize;
-		guiText.fontSize = fontSizeInteger;
+		guiText.fontSize = (int)(Screen.width*0.04f);
 		
 	}
 }

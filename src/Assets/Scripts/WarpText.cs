@@ -24,8 +24,6 @@ public class WarpText : MonoBehaviour {
 		
 		guiText.pixelOffset = new Vector2((Screen.width*-0.25f), (Screen.height*0.4f));
 		
-		float fontSize = (Screen.width*0.04f);
-		int fontSizeInteger = (int)fontSize;
-		guiText.fontSize = fontSizeInteger;
+		guiText.fontSize = (int)(Screen.width*0.04f);
 	}
 }

@@ -31,8 +31,7 @@ public class loadLevels : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		Vector3 screenPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
-		ray = Camera.main.ScreenPointToRay(screenPosition);
+		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		
 		RaycastHit hit;
 		
