@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): the player loop, scenes, time, input and the player's settings,
-// only the members that the game and the start call. Not Unity's code. Engine is this stand-in's own: the host
+// only the members that the game and the example call. Not Unity's code. Engine is this stand-in's own: the host
 // (example/) registers its scenes with it and runs one frame a call.
 using System;
 using System.Collections;

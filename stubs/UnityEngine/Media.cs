@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): animation, sound, text, GUI and materials, only the members that the
-// game and the start call. Not Unity's code and no renderer or mixer: sounds are printed, texts and colours are kept.
+// game and the example call. Not Unity's code and no renderer or mixer: sounds are printed, texts and colours are kept.
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): objects, components and transforms, only the members that the
-// game and the start call. Not Unity's code. A GameObject marked as a prefab is a template: it does not run and
+// game and the example call. Not Unity's code. A GameObject marked as a prefab is a template: it does not run and
 // is not found by tag, search or ray; Instantiate makes live clones of it.
 using System.Collections;
 using System.Collections.Generic;

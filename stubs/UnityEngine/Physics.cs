@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): colliders, cameras and rays, only the members that the game and the
-// start call. Not Unity's code and no physics engine: boxes stay aligned with the world's axes, and rays run along +z.
+// example call. Not Unity's code and no physics engine: boxes stay aligned with the world's axes, and rays run along +z.
 namespace UnityEngine {
 	public class BoxCollider : Component {
 		public Vector3 center;

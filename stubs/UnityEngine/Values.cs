@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): its value types, only the members that the game and the start call.
+// Stand-in for the Unity engine (UnityEngine): its value types, only the members that the game and the example call.
 // Not Unity's code: written from the callers, so that the game's scripts run outside the Unity player.
 using System;
 

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-public class JobTests : Game {
+public class FeatureTests : Game {
 	[Fact]
 	public void TheMenuShowsTheSavedHighScore () {
 		PlayerPrefs.SetInt("highScore", 250);
